@@ -1,0 +1,59 @@
+using System;
+using System.Windows.Forms;
+
+namespace WLANScan
+{
+    public unsafe partial class LSMessageFilter : IMessageFilter, IDisposable
+    {
+        #region FOwner
+        private TfrmWLANScan FOwner;
+        #endregion
+
+        #region m_pDropStringList
+        private TLSStringList* m_pDropStringList;
+        #endregion
+
+        #region m_pLSOwner
+        private TLSOwner* m_pLSOwner;
+        #endregion
+
+        #region CleanupIfHasBeenInitialized
+        /// <summary>
+        /// Each native pointer is freed only when non-null, so cleanup is a no-op for resources
+        /// never created.
+        /// </summary>
+        private void CleanupIfHasBeenInitialized()
+        {
+            if (m_pDropStringList != (TLSStringList*)0)
+            {
+                Module1.LSStringList_Del(m_pDropStringList);
+            }
+            // Nulling the pointer after freeing makes a second cleanup skip the delete, so
+            // repeated Dispose calls never free the same string list twice.
+            m_pDropStringList = (TLSStringList*)0;
+            if (m_pLSOwner != (TLSOwner*)0)
+            {
+                Module1.LSOwner_Del(m_pLSOwner);
+            }
+            m_pLSOwner = (TLSOwner*)0;
+        }
+        #endregion
+
+        #region Dispose
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                CleanupIfHasBeenInitialized();
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            // Without a finalizer shown, native memory is freed only through explicit Dispose.
+            GC.SuppressFinalize(this);
+        }
+        #endregion
+    }
+}
