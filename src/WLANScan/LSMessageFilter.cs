@@ -17,6 +17,35 @@ namespace WLANScan
         private TLSOwner* m_pLSOwner;
         #endregion
 
+        #region Constructor
+        /// <summary>
+        /// Keeps the window and an owner handle of its own, made from the window's LS owner, so
+        /// that its cleanup frees nothing the window frees.
+        /// </summary>
+        public LSMessageFilter(TfrmWLANScan owner, TLSOwner* pLSOwner)
+        {
+            bool bNew = false;
+            FOwner = owner;
+            m_pLSOwner = Module1.GetLSOwnerHandle(null, pLSOwner, &bNew, false, null);
+        }
+        #endregion
+
+        #region PreFilterMessage
+        /// <summary>
+        /// A WM_DROPFILES for the window goes to its OnDropFiles, whose answer says whether it is
+        /// handled; every other message goes on.
+        /// </summary>
+        bool IMessageFilter.PreFilterMessage(ref Message m)
+        {
+            const int WM_DROPFILES = 0x0233;
+            if (m.Msg == WM_DROPFILES && FOwner.IsHandleCreated && m.HWnd == FOwner.Handle)
+            {
+                return FOwner.OnDropFiles(m_pDropStringList);
+            }
+            return false;
+        }
+        #endregion
+
         #region CleanupIfHasBeenInitialized
         /// <summary>
         /// Each native pointer is freed only when non-null, so cleanup is a no-op for resources

@@ -169,7 +169,7 @@ namespace WLANScan
 			// succeeds without doing anything.
 			if(0 != (m_pLSUserConfig->iRefresh & 1) )
 			{
-				bResult = Module1.Main_WebLink(m_pLSOwner, 0, true);
+				bResult = Module1.Main_WebLink(m_pLSOwner, null, true);
 			}
 
 			return bResult;
@@ -209,7 +209,7 @@ namespace WLANScan
 		{
 			bool bResult = false;
 
-			bResult = Module1.Main_WebLink(m_pLSOwner, Module1.XLS_PROGRAM_INFO_URL(m_pLSOwner, 0), true);
+			bResult = Module1.Main_WebLink(m_pLSOwner, Module1.XLS_PROGRAM_INFO_URL(m_pLSOwner, null), true);
 
 			return bResult;
 		}
