@@ -45,7 +45,6 @@ namespace WLANScan
 			this.Text = new string(Module1.XLS_PROGRAM_NAME(m_pLSOwner, null));
 			toolStripButtonClose.Text = new string(Module1.XLS_BTN_SCHLIESSEN(m_pLSOwner));
 			toolStripButtonStartScan.Text = new string(Module1.XLS_BTN_SCAN_START(m_pLSOwner));
-			toolStripButtonStartScanAndConnect.Text = new string(Module1.XLS_BTN_SCAN_START(m_pLSOwner)) + " + " + new string(Module1.XLS_BTN_CONNECT(m_pLSOwner));
 			toolStripButtonConnect.Text = new string(Module1.XLS_BTN_CONNECT(m_pLSOwner));
 			toolStripButtonHide.Text = new string(Module1.XLS_TXT_AUSBLENDEN(m_pLSOwner));
 			chkIPConfig.Text = new string(Module1.XLS_TXT_MODIFY_TCPIPCONFIG(m_pLSOwner));
