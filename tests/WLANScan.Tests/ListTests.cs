@@ -16,6 +16,7 @@ public unsafe class ListTests
         {
             ToolStripButton scan = Get<ToolStripButton>(form, "toolStripButtonStartScan");
             TWLANItem cafe = (TWLANItem)Network(form, "Cafe").Tag;
+            TreeNode home = Network(form, "Home");
             scan.PerformClick();
             Assert.Equal("XLS_BTN_SCAN_STOP", scan.Text);
             Assert.Equal(1, form.m_pWLANScan->iWLANRefreshON);
@@ -31,7 +32,7 @@ public unsafe class ListTests
             Assert.True(((TWLANItem)airport.Tag).bValid);
             Assert.False(Get<Button>(form, "btnUpdate").Enabled);
             Assert.True(Get<CG.Animation.CGAnimation>(form, "cgAnimation").AutoPlay);
-            TreeNode home = Network(form, "Home");
+            Assert.Same(home, Network(form, "Home"));
             Assert.Equal(11, home.ImageIndex);
             Assert.Equal(Color.Blue, home.ForeColor);
 
