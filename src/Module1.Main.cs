@@ -323,10 +323,10 @@ internal partial class Module1 {
             if (bOnlyOpen && secured) {
                 continue;
             }
-            string ssid = SsidText(&network->dot11Ssid);
             uint length = Math.Min(network->dot11Ssid.uSSIDLength, 32u);
             Buffer.MemoryCopy(network->dot11Ssid.ucSSID, name, 33, length);
             name[length] = 0;
+            string ssid = new string(name);
             TreeNode node = FindTreeNode(scan, ptvWLANScan, null, name, &exist);
             if (!exist) {
                 node = root.Nodes.Add(ssid);
