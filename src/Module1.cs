@@ -1221,7 +1221,7 @@ internal partial class Module1 {
 
     internal static unsafe std._Fac_node* FacNodeConstruct(std._Fac_node* node, std._Fac_node* _Nextarg, std.locale.facet* _Facptrarg) {
         *(std._Fac_node**)node = _Nextarg;
-        *(std.locale.facet**)((byte*)node + 4) = _Facptrarg;
+        *(std.locale.facet**)((byte*)node + sizeof(void*)) = _Facptrarg;
         return node;
     }
 
@@ -1270,9 +1270,9 @@ internal partial class Module1 {
         if (kn == null) {
             _AtModuleExit_m(&_Fac_tidy_m);
         }
-        // A node is 8 bytes: the next pointer at offset 0 and the facet pointer at offset 4. This
-        // matches FacNodeConstruct.
-        std._Fac_node* memory = (std._Fac_node*)@new(8u);
+        // A node is two pointers: the next pointer at offset 0 and the facet pointer after it.
+        // This matches FacNodeConstruct.
+        std._Fac_node* memory = (std._Fac_node*)@new((uint)(2 * sizeof(void*)));
         std._Fac_node* node;
         bool constructed = false;
         try {
@@ -1388,10 +1388,10 @@ internal partial class Module1 {
     internal static unsafe int _initatexit_m() {
         int result = 0;
         if (InitializeLock()) {
-            // 128 bytes hold 32 function pointers of 4 bytes each, which is why the capacity is
-            // set to 32. The start pointer is stored encoded and end is set equal to start,
-            // meaning the list is empty.
-            IntPtr memory = Marshal.AllocHGlobal(128);
+            // The block holds 32 function pointers, which is why the capacity is set to 32. The
+            // start pointer is stored encoded and end is set equal to start, meaning the list is
+            // empty.
+            IntPtr memory = Marshal.AllocHGlobal(32 * sizeof(delegate*<void>));
             lz = (delegate*<void>*)_encode_pointer(memory.ToPointer());
             ma = lz;
             ly = 32u;
@@ -1403,7 +1403,7 @@ internal partial class Module1 {
     [DebuggerStepThrough]
     internal static unsafe int _initatexit_app_domain() {
         if (InitializeLock()) {
-            IntPtr memory = Marshal.AllocHGlobal(128);
+            IntPtr memory = Marshal.AllocHGlobal(32 * sizeof(delegate*<void>));
             __onexitbegin_app_domain = (delegate*<void>*)_encode_pointer(memory.ToPointer());
             __onexitend_app_domain = __onexitbegin_app_domain;
             __exit_list_size_app_domain = 32u;
@@ -1549,11 +1549,11 @@ internal partial class Module1 {
     internal static unsafe TDynInf* TDynInfConstruct(TDynInf* info, TLSOwner* pLSOnwerP, sbyte* pDLLName) {
         byte* bytes = (byte*)info;
         // A null DLL name leaves an empty string. A non-null name is copied without a length
-        // check, so it must fit the buffer at offset 12.
+        // check, so it must fit the buffer that follows the owner pointer at offset 8.
         if (pDLLName != null) {
-            strcpy((sbyte*)(bytes + 12), pDLLName);
+            strcpy((sbyte*)(bytes + 8 + sizeof(TLSOwner*)), pDLLName);
         } else {
-            bytes[12] = 0;
+            bytes[8 + sizeof(TLSOwner*)] = 0;
         }
         *(TLSOwner**)(bytes + 8) = pLSOnwerP;
         bytes[0] = 0;

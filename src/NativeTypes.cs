@@ -40,7 +40,7 @@ public unsafe struct TWLANScanInt
 [StructLayout(LayoutKind.Sequential, Size = 8)] public struct TWLAN { }
 [StructLayout(LayoutKind.Sequential, Size = 197)] public struct TLSSkin { }
 [StructLayout(LayoutKind.Sequential, Size = 1616)] public struct TLSUpdateData { }
-[StructLayout(LayoutKind.Sequential, Size = 272)] public struct TDynInf { }
+[StructLayout(LayoutKind.Sequential, Size = 280)] public struct TDynInf { } // name buffer after an 8-byte pointer
 [StructLayout(LayoutKind.Sequential, Size = 1557)] public struct TLSErrorInf { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] public struct SBlock { }
 

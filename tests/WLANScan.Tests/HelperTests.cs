@@ -100,6 +100,17 @@ public unsafe class HelperTests
     }
 
     [Fact]
+    public void TDynInfConstruct_keeps_the_dll_name_beside_the_owner_pointer()
+    {
+        byte* info = stackalloc byte[sizeof(TDynInf)];
+        IntPtr name = Marshal.StringToHGlobalAnsi("wlan.dll");
+        Module1.TDynInfConstruct((TDynInf*)info, (TLSOwner*)info, (sbyte*)name);
+        Marshal.FreeHGlobal(name);
+        Assert.Equal("wlan.dll", new string((sbyte*)(info + 8 + sizeof(TLSOwner*))));
+        Assert.Equal((IntPtr)info, (IntPtr)(*(TLSOwner**)(info + 8)));
+    }
+
+    [Fact]
     public void OnNotifyEvent_consumes_bit_4_into_the_pending_refresh_and_refuses_null_pointers()
     {
         byte* scan = stackalloc byte[sizeof(TWLANScanInt)];
