@@ -242,7 +242,7 @@ internal partial class Module1 {
     /// The refresh: reads the adapter's network list and connection state into the scan state,
     /// after a new scan where bScan says so, and raises iTreeRefresh for the window's next tick.
     /// </summary>
-    internal static unsafe bool amm(TWLANScanInt* scan, bool bScan) {
+    internal static unsafe bool Main_WLAN_Refresh(TWLANScanInt* scan, bool bScan) {
         _GUID guid = scan->InterfaceGuid;
         _WLAN_AVAILABLE_NETWORK_LIST* list;
         if (scan->hClient == null || (bScan && WlanScan(scan->hClient, &guid, null, null, null) != 0u)

@@ -1631,9 +1631,10 @@ internal partial class Module1 {
             }
         }
         if (refresh) {
-            // amm is tried first with false and then with true, and the second call runs only if
-            // the first succeeds. The flag fallback below is used when either call fails.
-            if (!amm(scan, false) || !amm(scan, true)) {
+            // Main_WLAN_Refresh is tried first with false and then with true, and the second call
+            // runs only if the first succeeds. The flag fallback below is used when either call
+            // fails.
+            if (!Main_WLAN_Refresh(scan, false) || !Main_WLAN_Refresh(scan, true)) {
                 byte* bytes = (byte*)scan;
                 // The pending-refresh byte 4835 is set only while byte 4840 is zero and no refresh
                 // is already pending. When 4840 is non-zero, a failed direct refresh is dropped.

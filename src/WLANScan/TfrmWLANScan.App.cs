@@ -70,7 +70,8 @@ namespace WLANScan
 
 		/// <summary>
 		/// Rescans and lists what the adapter finds in m_tvWLANScan. This listing consumes the tree
-		/// refresh that amm raises and the pending refresh (byte 4835) that the notifications raise.
+		/// refresh that Main_WLAN_Refresh raises and the pending refresh (byte 4835) that the
+		/// notifications raise.
 		/// </summary>
 		unsafe public bool DoLSUpdate()
 		{
@@ -81,7 +82,7 @@ namespace WLANScan
 			m_bOnLSUpdate = true;
 			try
 			{
-				bool bResult = Module1.amm(m_pWLANScan, true);
+				bool bResult = Module1.Main_WLAN_Refresh(m_pWLANScan, true);
 				m_pWLANScan->iTreeRefresh = 0;
 				((byte *)m_pWLANScan)[4835] = 0;
 
