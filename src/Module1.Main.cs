@@ -21,61 +21,61 @@ internal partial class Module1 {
     [FixedAddressValueType]
     internal static __enative_startup_state __native_startup_state;
     [FixedAddressValueType]
-    internal static bool ic;
+    internal static bool defaultDomainInitializedPerProcess;
     [FixedAddressValueType]
-    internal static bool ig;
+    internal static bool defaultDomainInitializedNative;
     [FixedAddressValueType]
-    internal static bool ie;
+    internal static bool processInitialized;
     [FixedAddressValueType]
-    internal static bool iq;
+    internal static bool nativeInitializedByModule;
     [FixedAddressValueType]
-    internal static int ih;
+    internal static int domainCount;
     [FixedAddressValueType]
-    internal static unsafe std._Fac_node* kn;
+    internal static unsafe std._Fac_node* _Fac_head;
     [FixedAddressValueType]
-    internal static unsafe delegate*<void>* lz;
+    internal static unsafe delegate*<void>* __onexitbegin_m;
     [FixedAddressValueType]
-    internal static unsafe delegate*<void>* ma;
+    internal static unsafe delegate*<void>* __onexitend_m;
     [FixedAddressValueType]
-    internal static uint ly;
+    internal static uint __exit_list_size;
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("<Unknown>", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [return: MarshalAs(UnmanagedType.U1)]
-    public static extern bool ahg();
+    public static extern bool HasPerProcess();
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("<Unknown>", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [return: MarshalAs(UnmanagedType.U1)]
-    public static extern bool ahh();
+    public static extern bool HasNative();
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("<Unknown>", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    public static extern void ahk();
+    public static extern void DefaultDomainInitialize();
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("<Unknown>", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    public static extern void aib();
+    public static extern void DefaultDomainUninitialize();
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("<Unknown>", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    public static extern unsafe void ahy(b.LanguageSupport* p0);
+    public static extern unsafe void LanguageSupportInitialize(CrtImplementationDetails.LanguageSupport* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("<Unknown>", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
-    public static extern unsafe void aje(std._Fac_node* p0);
+    public static extern unsafe void FacNodeDestruct(std._Fac_node* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("<Unknown>", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    public static extern void ajl(object p0);
+    public static extern void AllocLockHandle(object p0);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("<Unknown>", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    public static extern object ajm();
+    public static extern object GetLockObject();
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("<Unknown>", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    public static extern void ajn();
+    public static extern void FreeLockHandle();
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("<Unknown>", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]

@@ -16,17 +16,17 @@ internal partial class Module1 {
     [FixedAddressValueType]
     internal static int uninitialized;
     [FixedAddressValueType]
-    internal static b.Progress.State initializedVtables;
+    internal static CrtImplementationDetails.Progress.State initializedVtables;
     [FixedAddressValueType]
     internal static bool isDefaultDomain;
     [FixedAddressValueType]
-    internal static b.Progress.State initializedNative;
+    internal static CrtImplementationDetails.Progress.State initializedNative;
     [FixedAddressValueType]
     internal static int initialized;
     [FixedAddressValueType]
-    internal static b.Progress.State initializedPerProcess;
+    internal static CrtImplementationDetails.Progress.State initializedPerProcess;
     [FixedAddressValueType]
-    internal static b.Progress.State initializedPerAppDomain;
+    internal static CrtImplementationDetails.Progress.State initializedPerAppDomain;
     [FixedAddressValueType]
     internal static uint __exit_list_size_app_domain;
     [FixedAddressValueType]
@@ -56,11 +56,11 @@ internal partial class Module1 {
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("<Unknown>", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    public static extern void amw(string p0, Exception p1);
+    public static extern void ThrowModuleLoadException(string p0, Exception p1);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("<Unknown>", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    public static extern void amw(string p0);
+    public static extern void ThrowModuleLoadException(string p0);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("<Unknown>", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
@@ -68,11 +68,11 @@ internal partial class Module1 {
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("<Unknown>", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    public static extern void amy(Exception p0, Exception p1);
+    public static extern void ThrowNestedModuleLoadException(Exception p0, Exception p1);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("<Unknown>", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    public static extern void amz(EventHandler p0);
+    public static extern void RegisterUnloadHandler(EventHandler p0);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("<Unknown>", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
@@ -88,15 +88,15 @@ internal partial class Module1 {
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("<Unknown>", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
-    public static extern unsafe std.ac* anc(std.ac* p0, std.ac* p1);
+    public static extern unsafe std.basic_string* anc(std.basic_string* p0, std.basic_string* p1);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("<Unknown>", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
-    public static extern unsafe void ane(std.ac* p0);
+    public static extern unsafe void ane(std.basic_string* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("<Unknown>", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
-    public static extern unsafe sbyte* anf(std.ac* p0);
+    public static extern unsafe sbyte* StringCStr(std.basic_string* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("<Unknown>", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
@@ -112,11 +112,11 @@ internal partial class Module1 {
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("<Unknown>", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    public static extern void anh(int p0);
+    public static extern void AcquireLock(int p0);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("<Unknown>", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    public static extern void ani(int p0);
+    public static extern void ReleaseLock(int p0);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("<Unknown>", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
@@ -1026,16 +1026,16 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// Native setup is needed for either of two cases. The first is when the ahg() condition holds
-    /// but ic is not yet set. The second is when ahh() holds, ig is not set and the startup state
-    /// is still uninitialised.
+    /// Native setup is needed for either of two cases. The first is when HasPerProcess() holds but
+    /// defaultDomainInitializedPerProcess is not yet set. The second is when HasNative() holds,
+    /// defaultDomainInitializedNative is not set and the startup state is still uninitialised.
     /// </summary>
     internal static bool NeedsNativeInitialization() {
-        return (ahg() && !ic) || (ahh() && !ig && __native_startup_state == __enative_startup_state.__uninitialized);
+        return (HasPerProcess() && !defaultDomainInitializedPerProcess) || (HasNative() && !defaultDomainInitializedNative && __native_startup_state == __enative_startup_state.__uninitialized);
     }
 
     internal static bool IsProcessInitialized() {
-        return ie;
+        return processInitialized;
     }
 
     internal static void ResetInitialized() {
@@ -1051,30 +1051,30 @@ internal partial class Module1 {
     }
 
     internal static void ResetInitializedPerProcess() {
-        initializedPerProcess = b.Progress.State.NotStarted;
+        initializedPerProcess = CrtImplementationDetails.Progress.State.NotStarted;
     }
 
     internal static void ResetInitializedNative() {
-        initializedNative = b.Progress.State.NotStarted;
+        initializedNative = CrtImplementationDetails.Progress.State.NotStarted;
     }
 
     internal static void ResetInitializedPerAppDomain() {
-        initializedPerAppDomain = b.Progress.State.NotStarted;
+        initializedPerAppDomain = CrtImplementationDetails.Progress.State.NotStarted;
     }
 
     internal static void ResetInitializedVtables() {
-        initializedVtables = b.Progress.State.NotStarted;
+        initializedVtables = CrtImplementationDetails.Progress.State.NotStarted;
     }
 
-    internal static unsafe void InitializeDefaultAppDomain(b.LanguageSupport* support) {
-        GcRootAssign((f*)support, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-        ahk();
+    internal static unsafe void InitializeDefaultAppDomain(CrtImplementationDetails.LanguageSupport* support) {
+        GcRootAssign((gcroot*)support, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+        DefaultDomainInitialize();
     }
 
     [DebuggerStepThrough]
-    internal static unsafe void InitializeUninitializer(b.LanguageSupport* support) {
-        GcRootAssign((f*)support, "The C++ module failed to load during registration for the unload events.\n");
-        amz(new EventHandler(DomainUnload));
+    internal static unsafe void InitializeUninitializer(CrtImplementationDetails.LanguageSupport* support) {
+        GcRootAssign((gcroot*)support, "The C++ module failed to load during registration for the unload events.\n");
+        RegisterUnloadHandler(new EventHandler(DomainUnload));
     }
 
     internal static void UninitializeAppDomain() {
@@ -1082,18 +1082,18 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// Tears down the default domain. _cexit runs only if iq was set, and then the startup state
-    /// goes back to uninitialised so a later load can initialise again.
+    /// Tears down the default domain. _cexit runs only if nativeInitializedByModule was set, and
+    /// then the startup state goes back to uninitialised so a later load can initialise again.
     /// </summary>
     internal static unsafe int UninitializeDefaultDomain(void* cookie) {
         _exit_callback();
-        ic = false;
-        if (iq) {
+        defaultDomainInitializedPerProcess = false;
+        if (nativeInitializedByModule) {
             _cexit();
             __native_startup_state = __enative_startup_state.__uninitialized;
-            iq = false;
+            nativeInitializedByModule = false;
         }
-        ig = false;
+        defaultDomainInitializedNative = false;
         return 0;
     }
 
@@ -1103,67 +1103,68 @@ internal partial class Module1 {
         // The Interlocked.Exchange on uninitialized makes this body run at most once per domain,
         // even if the unload event fires more than once.
         if (initialized != 0 && Interlocked.Exchange(ref uninitialized, 1) == 0) {
-            // ih counts domains that registered in Initialize. The domain that takes it to zero
-            // also runs aib for process-wide teardown.
-            bool lastDomain = Interlocked.Decrement(ref ih) == 0;
+            // domainCount counts domains that registered in Initialize. The domain that takes it to
+            // zero also runs DefaultDomainUninitialize for process-wide teardown.
+            bool lastDomain = Interlocked.Decrement(ref domainCount) == 0;
             _app_exit_callback();
             if (lastDomain) {
-                aib();
+                DefaultDomainUninitialize();
             }
         }
     }
 
     [DebuggerStepThrough]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-    internal static unsafe void Cleanup(b.LanguageSupport* support, Exception innerException) {
+    internal static unsafe void Cleanup(CrtImplementationDetails.LanguageSupport* support, Exception innerException) {
         try {
-            bool lastDomain = Interlocked.Decrement(ref ih) == 0;
+            bool lastDomain = Interlocked.Decrement(ref domainCount) == 0;
             UninitializeAppDomain();
             if (lastDomain) {
-                aib();
+                DefaultDomainUninitialize();
             }
         } catch (Exception exception) {
-            amy(innerException, exception);
+            ThrowNestedModuleLoadException(innerException, exception);
         }
     }
 
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     [DebuggerStepThrough]
-    internal static unsafe void Initialize(b.LanguageSupport* support) {
-        // registered records whether ih was incremented. This lets the catch block undo the count
-        // only when it was actually taken.
+    internal static unsafe void Initialize(CrtImplementationDetails.LanguageSupport* support) {
+        // registered records whether domainCount was incremented. This lets the catch block undo
+        // the count only when it was actually taken.
         bool registered = false;
         RuntimeHelpers.PrepareConstrainedRegions();
         try {
-            GcRootAssign((f*)support, "The C++ module failed to load.\n");
+            GcRootAssign((gcroot*)support, "The C++ module failed to load.\n");
             RuntimeHelpers.PrepareConstrainedRegions();
             // The increment sits in an empty try's finally so it cannot be cut off by a thread
             // abort between the increment and setting registered.
             try {
             } finally {
-                Interlocked.Increment(ref ih);
+                Interlocked.Increment(ref domainCount);
                 registered = true;
             }
-            // If ahy throws, Cleanup gives back the ih count and runs the exit callbacks. amw is
-            // then called with the message stored earlier in the GC root.
-            ahy(support);
+            // If LanguageSupportInitialize throws, Cleanup gives back the domain count and runs the
+            // exit callbacks. ThrowModuleLoadException is then called with the message stored
+            // earlier in the GC root.
+            LanguageSupportInitialize(support);
         } catch (Exception exception) {
             if (registered) {
                 Cleanup(support, exception);
             }
             // The message passed is the last one assigned with GcRootAssign. Each init stage
             // assigns its own message, so a failure reports the stage that was running.
-            amw(GcRootGet((f*)support), exception);
+            ThrowModuleLoadException(GcRootGet((gcroot*)support), exception);
         }
     }
 
-    internal static unsafe b.LanguageSupport* LanguageSupportConstruct(b.LanguageSupport* support) {
-        GcRootConstruct((f*)support);
+    internal static unsafe CrtImplementationDetails.LanguageSupport* LanguageSupportConstruct(CrtImplementationDetails.LanguageSupport* support) {
+        GcRootConstruct((gcroot*)support);
         return support;
     }
 
-    internal static unsafe void LanguageSupportDestruct(b.LanguageSupport* support) {
-        GcRootDestruct((f*)support);
+    internal static unsafe void LanguageSupportDestruct(CrtImplementationDetails.LanguageSupport* support) {
+        GcRootDestruct((gcroot*)support);
     }
 
     /// <summary>
@@ -1171,26 +1172,26 @@ internal partial class Module1 {
     /// must be called once to free it, otherwise the handle leaks.
     /// </summary>
     [DebuggerStepThrough]
-    internal static unsafe f* GcRootConstruct(f* root) {
+    internal static unsafe gcroot* GcRootConstruct(gcroot* root) {
         *(IntPtr*)root = GCHandle.ToIntPtr(GCHandle.Alloc(null));
         return root;
     }
 
     [DebuggerStepThrough]
-    internal static unsafe void GcRootDestruct(f* root) {
+    internal static unsafe void GcRootDestruct(gcroot* root) {
         GCHandle handle = GCHandle.FromIntPtr(*(IntPtr*)root);
         handle.Free();
         *(IntPtr*)root = IntPtr.Zero;
     }
 
     [DebuggerStepThrough]
-    internal static unsafe f* GcRootAssign(f* root, string value) {
+    internal static unsafe gcroot* GcRootAssign(gcroot* root, string value) {
         GCHandle handle = GCHandle.FromIntPtr(*(IntPtr*)root);
         handle.Target = value;
         return root;
     }
 
-    internal static unsafe string GcRootGet(f* root) {
+    internal static unsafe string GcRootGet(gcroot* root) {
         GCHandle handle = GCHandle.FromIntPtr(*(IntPtr*)root);
         return (string)handle.Target;
     }
@@ -1202,11 +1203,11 @@ internal partial class Module1 {
     internal static unsafe sbyte* LogicErrorWhat(std.logic_error* error) {
         // The message string lives 12 bytes into the error object. This layout is shared by
         // logic_error and runtime_error here.
-        return anf((std.ac*)((byte*)error + 12));
+        return StringCStr((std.basic_string*)((byte*)error + 12));
     }
 
     internal static unsafe sbyte* RuntimeErrorWhat(std.runtime_error* error) {
-        return anf((std.ac*)((byte*)error + 12));
+        return StringCStr((std.basic_string*)((byte*)error + 12));
     }
 
     /// <summary>
@@ -1226,8 +1227,8 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// Frees every registered facet node under lock anh/ani(0). The lock is taken inside a finally
-    /// so that locked truly reflects whether it must be released.
+    /// Frees every registered facet node under lock AcquireLock/ReleaseLock(0). The lock is taken
+    /// inside a finally so that locked truly reflects whether it must be released.
     /// </summary>
     internal static unsafe void _Fac_tidy_m() {
         int lockId = 0;
@@ -1237,27 +1238,27 @@ internal partial class Module1 {
             RuntimeHelpers.PrepareConstrainedRegions();
             try {
             } finally {
-                anh(lockId);
+                AcquireLock(lockId);
                 locked = true;
             }
-            while (kn != null) {
-                std._Fac_node* node = kn;
+            while (_Fac_head != null) {
+                std._Fac_node* node = _Fac_head;
                 // The list head is advanced before the node is deleted, because the next pointer
                 // is stored at offset 0 of the node being freed.
-                kn = *(std._Fac_node**)kn;
+                _Fac_head = *(std._Fac_node**)_Fac_head;
                 FacNodeDelete(node, 1u);
             }
         } finally {
             if (locked) {
-                ani(lockId);
+                ReleaseLock(lockId);
             }
         }
     }
 
     internal static unsafe void* FacNodeDelete(std._Fac_node* node, uint flags) {
-        aje(node);
-        // Bit 1 of flags selects whether the memory itself is deleted after aje runs. Without that
-        // bit, only aje is applied.
+        FacNodeDestruct(node);
+        // Bit 1 of flags selects whether the memory itself is deleted after FacNodeDestruct runs.
+        // Without that bit, only FacNodeDestruct is applied.
         if ((flags & 1u) != 0u) {
             delete(node);
         }
@@ -1267,7 +1268,7 @@ internal partial class Module1 {
     internal static unsafe void FacRegister(std.locale.facet* facet) {
         // The first registration, when the list is empty, also schedules _Fac_tidy_m at module
         // exit. Later registrations only prepend to the list.
-        if (kn == null) {
+        if (_Fac_head == null) {
             _AtModuleExit_m(&_Fac_tidy_m);
         }
         // A node is two pointers: the next pointer at offset 0 and the facet pointer after it.
@@ -1278,7 +1279,7 @@ internal partial class Module1 {
         try {
             // When @new returns null, node becomes null and the list head is overwritten with
             // null.
-            node = memory != null ? FacNodeConstruct(memory, kn, facet) : null;
+            node = memory != null ? FacNodeConstruct(memory, _Fac_head, facet) : null;
             constructed = true;
         } finally {
             // If construction did not finish, the raw memory is returned so that a throw does not
@@ -1287,7 +1288,7 @@ internal partial class Module1 {
                 delete(memory);
             }
         }
-        kn = node;
+        _Fac_head = node;
     }
 
     internal static unsafe std.ax* AxAssign(std.ax* target, std.ax* source) {
@@ -1305,12 +1306,12 @@ internal partial class Module1 {
     [DebuggerStepThrough]
     internal static unsafe void SetLockObject(object value) {
         lockHandle = null;
-        ajl(value);
+        AllocLockHandle(value);
     }
 
     [DebuggerStepThrough]
     internal static bool IsLockObjectSet() {
-        return ajm() != null;
+        return GetLockObject() != null;
     }
 
     /// <summary>
@@ -1329,21 +1330,21 @@ internal partial class Module1 {
     [DebuggerStepThrough]
     internal static void RemoveLockReference() {
         lockRefCount = lockRefCount - 1;
-        // The lock object is released (ajn) only when the count reaches exactly zero. An
+        // The lock object is released (FreeLockHandle) only when the count reaches exactly zero. An
         // unbalanced extra removal would drive the count negative.
         if (lockRefCount == 0) {
-            ajn();
+            FreeLockHandle();
         }
     }
 
     [DebuggerStepThrough]
     internal static void EnterLock() {
-        Monitor.Enter(ajm());
+        Monitor.Enter(GetLockObject());
     }
 
     [DebuggerStepThrough]
     internal static void ExitLock() {
-        Monitor.Exit(ajm());
+        Monitor.Exit(GetLockObject());
     }
 
     /// <summary>
@@ -1354,7 +1355,7 @@ internal partial class Module1 {
     internal static bool TryEnterLock() {
         bool entered = false;
         if (IsLockObjectSet()) {
-            Monitor.Enter(ajm());
+            Monitor.Enter(GetLockObject());
             entered = true;
         }
         return entered;
@@ -1364,7 +1365,7 @@ internal partial class Module1 {
     internal static bool TryExitLock() {
         bool exited = false;
         if (IsLockObjectSet()) {
-            Monitor.Exit(ajm());
+            Monitor.Exit(GetLockObject());
             exited = true;
         }
         return exited;
@@ -1380,7 +1381,7 @@ internal partial class Module1 {
     internal static void DestroyLock() {
         lockRefCount = lockRefCount - 1;
         if (lockRefCount == 0) {
-            ajn();
+            FreeLockHandle();
         }
     }
 
@@ -1392,9 +1393,9 @@ internal partial class Module1 {
             // start pointer is stored encoded and end is set equal to start, meaning the list is
             // empty.
             IntPtr memory = Marshal.AllocHGlobal(32 * sizeof(delegate*<void>));
-            lz = (delegate*<void>*)_encode_pointer(memory.ToPointer());
-            ma = lz;
-            ly = 32u;
+            __onexitbegin_m = (delegate*<void>*)_encode_pointer(memory.ToPointer());
+            __onexitend_m = __onexitbegin_m;
+            __exit_list_size = 32u;
             result = 1;
         }
         return result;
@@ -1413,7 +1414,7 @@ internal partial class Module1 {
 
     [DebuggerStepThrough]
     internal static ModuleHandle GetThisModuleHandle() {
-        return typeof(b.ThisModule).Module.ModuleHandle;
+        return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
     }
 
     [DebuggerStepThrough]

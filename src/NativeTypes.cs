@@ -72,10 +72,10 @@ public struct _EXCEPTION_POINTERS { }
 public enum TLSDropEffect { }
 public enum TLSDragResult { }
 
-public struct f { }
+public struct gcroot { }
 public enum __enative_startup_state { __uninitialized, __initializing, __initialized }
 
-namespace b
+namespace CrtImplementationDetails
 {
     public class Progress
     {
@@ -87,7 +87,7 @@ namespace b
 
 namespace std
 {
-    public struct ac { }
+    public struct basic_string { }
     public struct exception { }
     public struct eu { }
     public struct ax { }
