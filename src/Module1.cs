@@ -1669,10 +1669,10 @@ internal partial class Module1 {
     /// level of its children, then empties the view. With a node and no view, it only disposes that
     /// node's direct children and never removes them.
     /// </summary>
-    internal static unsafe bool ClearTreeView(TWLANScanInt* scan, TreeView ptvJobs, TreeNode pNodes) {
+    internal static unsafe bool ClearTreeView(TWLANScanInt* scan, TreeView ptvWLANScan, TreeNode pNodes) {
         bool result = true;
-        if (ptvJobs != null && pNodes == null) {
-            TreeNodeCollection nodes = ptvJobs.Nodes;
+        if (ptvWLANScan != null && pNodes == null) {
+            TreeNodeCollection nodes = ptvWLANScan.Nodes;
             for (int i = 0; i < nodes.Count; i++) {
                 TreeNode node = nodes[i];
                 ClearTreeView(scan, null, node);
@@ -1703,8 +1703,8 @@ internal partial class Module1 {
                 }
             }
         }
-        if (ptvJobs != null) {
-            ptvJobs.Nodes.Clear();
+        if (ptvWLANScan != null) {
+            ptvWLANScan.Nodes.Clear();
         }
         return result;
     }
@@ -1769,14 +1769,14 @@ internal partial class Module1 {
     /// displayed text or by the item's pName. A node without such an item matches on its text
     /// alone. A null or empty pText returns null.
     /// </summary>
-    internal static unsafe TreeNode FindNodeRecursive(TWLANScanInt* scan, TreeNode treeNodeconst, sbyte* pText, bool* pbExist) {
-        if (treeNodeconst != null && pText != null && *pText != 0) {
+    internal static unsafe TreeNode FindNodeRecursive(TWLANScanInt* scan, TreeNode treeNode, sbyte* pText, bool* pbExist) {
+        if (treeNode != null && pText != null && *pText != 0) {
             bool found = false;
-            TWLANItem item = (TWLANItem)treeNodeconst.Tag;
+            TWLANItem item = (TWLANItem)treeNode.Tag;
             if (item != null && item.bValid) {
                 // The node text is converted to a temporary ANSI copy for _stricmp and freed
                 // straight after each comparison.
-                sbyte* itemText = (sbyte*)Marshal.StringToHGlobalAnsi(treeNodeconst.Text).ToPointer();
+                sbyte* itemText = (sbyte*)Marshal.StringToHGlobalAnsi(treeNode.Text).ToPointer();
                 found = itemText != null && (_stricmp(pText, itemText) == 0 || _stricmp(pText, item.pName) == 0);
                 Marshal.FreeHGlobal((IntPtr)itemText);
             }
@@ -1784,18 +1784,18 @@ internal partial class Module1 {
                 if (pbExist != null) {
                     *pbExist = true;
                 }
-                return treeNodeconst;
+                return treeNode;
             }
-            sbyte* nodeText = (sbyte*)Marshal.StringToHGlobalAnsi(treeNodeconst.Text).ToPointer();
+            sbyte* nodeText = (sbyte*)Marshal.StringToHGlobalAnsi(treeNode.Text).ToPointer();
             found = nodeText != null && _stricmp(pText, nodeText) == 0;
             Marshal.FreeHGlobal((IntPtr)nodeText);
             if (found) {
                 if (pbExist != null) {
                     *pbExist = true;
                 }
-                return treeNodeconst;
+                return treeNode;
             }
-            foreach (TreeNode child in treeNodeconst.Nodes) {
+            foreach (TreeNode child in treeNode.Nodes) {
                 TreeNode match = FindNodeRecursive(scan, child, pText, pbExist);
                 if (match != null) {
                     return match;

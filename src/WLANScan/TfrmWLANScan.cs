@@ -239,10 +239,10 @@ namespace WLANScan
 		{
 			bool bResult = false;
 
-			bool bOldBtn2; 
-			bool bOldBtn3; 
-			bOldBtn2 = toolStripButtonStartScanAndConnect.Enabled;
-			bOldBtn3 = toolStripButtonStartScan.Enabled;
+			bool bOldStartScanAndConnect; 
+			bool bOldStartScan; 
+			bOldStartScanAndConnect = toolStripButtonStartScanAndConnect.Enabled;
+			bOldStartScan = toolStripButtonStartScan.Enabled;
 
 			toolStripButtonStartScan.Enabled = false;
 			toolStripButtonStartScanAndConnect.Enabled = false;
@@ -251,8 +251,8 @@ namespace WLANScan
 			// settings.
 			bResult = Module1.Main_WLAN_Connect(m_pWLANScan, null, tvWLANScan, toolStripButtonConnect, reScanInfo, this.chkIPConfig.Checked);
 
-			toolStripButtonStartScan.Enabled = bOldBtn3;
-			toolStripButtonStartScanAndConnect.Enabled = bOldBtn2;
+			toolStripButtonStartScan.Enabled = bOldStartScan;
+			toolStripButtonStartScanAndConnect.Enabled = bOldStartScanAndConnect;
 
 			return bResult;
 		}
