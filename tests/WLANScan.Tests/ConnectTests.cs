@@ -3,7 +3,7 @@ using WLANScan;
 using Xunit;
 using static Harness;
 
-/// <summary>Jobs 4 to 8: select, connect and disconnect, TCP/IP renewal, scan and connect, hide.</summary>
+/// <summary>Select, connect and disconnect, TCP/IP renewal, scan and connect, hide.</summary>
 public unsafe class ConnectTests
 {
     [Fact]

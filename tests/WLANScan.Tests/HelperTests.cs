@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Xunit;
 
-/// <summary>Job 16: the tree, image and notify helpers of Module1 as their comments describe them.</summary>
+/// <summary>The tree, image and notify helpers of Module1 as their comments describe them.</summary>
 public unsafe class HelperTests
 {
     static TreeNode Node(string text, string name = null) => new TreeNode(text) { Tag = name == null ? null : new TWLANItem(name) };

@@ -6,7 +6,7 @@ using WLANScan;
 using Xunit;
 using static Harness;
 
-/// <summary>Jobs 2, 3, 9 and 10: scan, open networks only, Update, status and notifications.</summary>
+/// <summary>Scan, open networks only, Update, status and notifications.</summary>
 public unsafe class ListTests
 {
     [Fact]

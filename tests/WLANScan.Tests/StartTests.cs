@@ -6,7 +6,7 @@ using WLANScan;
 using Xunit;
 using static Harness;
 
-/// <summary>Jobs 1 and 11 to 15: start, web links, About, Register, Close, dropped files.</summary>
+/// <summary>Start, web links, About, Register, Close, dropped files.</summary>
 public unsafe class StartTests
 {
     [Fact]
