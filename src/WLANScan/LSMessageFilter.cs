@@ -53,18 +53,18 @@ namespace WLANScan
         /// </summary>
         private void CleanupIfHasBeenInitialized()
         {
-            if (m_pDropStringList != (TLSStringList*)0)
+            if (m_pDropStringList != null)
             {
                 Module1.LSStringList_Del(m_pDropStringList);
             }
             // Nulling the pointer after freeing makes a second cleanup skip the delete, so
             // repeated Dispose calls never free the same string list twice.
-            m_pDropStringList = (TLSStringList*)0;
-            if (m_pLSOwner != (TLSOwner*)0)
+            m_pDropStringList = null;
+            if (m_pLSOwner != null)
             {
                 Module1.LSOwner_Del(m_pLSOwner);
             }
-            m_pLSOwner = (TLSOwner*)0;
+            m_pLSOwner = null;
         }
         #endregion
 

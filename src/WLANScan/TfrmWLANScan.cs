@@ -264,10 +264,7 @@ namespace WLANScan
 		/// </summary>
 		protected override void WndProc(ref Message m)
 		{
-			if (true == OnMsgApp(m))
-			{
-			}
-			else
+			if (!OnMsgApp(m))
 			{
 				base.WndProc(ref m);
 			}
