@@ -40,7 +40,7 @@ static class Harness
         Networks(networks);
         TfrmWLANScan form = new TfrmWLANScan();
         form.Show();
-        for (int i = 0; i < 100 && !Get<RichTextBox>(form, "reScanInfo").Text.Contains("Ready!"); i++)
+        for (int i = 0; i < 100 && !Info(form).Contains("Ready!"); i++)
         {
             Module1.YieldForWinXP(50);
         }
